@@ -1,0 +1,8 @@
+using UnityEngine;
+public class ShowPath : MonoBehaviour
+{
+    void Start()
+    {
+        Debug.Log("Persistent Data Path: " + Application.persistentDataPath);
+    }
+}
