@@ -6,16 +6,16 @@ public class bombforce : MonoBehaviour
     public Rigidbody rb;
     public Button button;
     private Rigidbody rb1;
-    private GameObject fallding;
+    private GameObject fallThing;
     private AudioSource bombsound;
     public GameObject prefab;
     void Start()
     {
 
        
-        fallding = this.gameObject.transform.parent.gameObject;
+        fallThing = this.gameObject.transform.parent.gameObject;
         this.gameObject.transform.SetParent(null);
-        Debug.Log(fallding);
+        Debug.Log(fallThing);
         bombsound = GetComponent<AudioSource>();
         rb1 = GetComponent<Rigidbody>();
 
@@ -33,7 +33,7 @@ public class bombforce : MonoBehaviour
             button.gameObject.SetActive(true);
 
             Destroy(this.gameObject);
-            Destroy(fallding);
+            Destroy(fallThing);
 
             // Find and destroy all objects with the tag "bombclone"
             foreach (var bomb in GameObject.FindGameObjectsWithTag("bombclone"))
@@ -49,20 +49,19 @@ public class bombforce : MonoBehaviour
         }
         else
         {
-        GameObject newAudhjio = new GameObject("playaudio");
-        AudioSource aud = newAudhjio.AddComponent<AudioSource>();
-        newAudhjio.AddComponent<selfdestroy>();
+        GameObject soundObject = new GameObject("playaudio");
+        AudioSource aud = soundObject.AddComponent<AudioSource>();
+        soundObject.AddComponent<selfdestroy>();
             aud.clip = bombsound.clip;
 
-            float cagf = Random.Range(0.9f, 1.2f);
-            aud.pitch = cagf;
+            aud.pitch = Random.Range(0.9f, 1.2f);
         aud.volume=0.15f;
         aud.Play();
         Debug.Log("playsound");
         Destroy(this.gameObject);
         Debug.Log("explode");
 
-        Destroy(fallding);
+        Destroy(fallThing);
         
 
     }
