@@ -31,7 +31,7 @@ namespace UnityEngine.InputSystem
 {
     public class InputAction
     {
-        public record struct CallbackContext(bool performed = false, object control = null, object value = null)
+        public record struct CallbackContext(bool performed = false, object value = null)
         {
             public T ReadValue<T>() => (T)value;
         }

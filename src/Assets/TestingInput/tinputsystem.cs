@@ -10,7 +10,6 @@ public class movment : MonoBehaviour
 
     public void Onkkooe(InputAction.CallbackContext context)
     {
-        var go = context.control;
         moveInput = context.ReadValue<Vector2>();
         Debug.Log(moveInput.x);
 
