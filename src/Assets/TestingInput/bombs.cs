@@ -4,8 +4,8 @@ using System.Collections;
 using Unity.VisualScripting;
 public class NewMonoBehaviourScript : MonoBehaviour
 {
-    private float time1;
-    private float timeless;
+    private float elapsed;
+    private float spawnDelay;
     public GameObject character;
     public GameObject bombi;
     public GameObject Knopf;
@@ -17,10 +17,10 @@ public class NewMonoBehaviourScript : MonoBehaviour
     {
         Debug.Log("Sigma");
 
-        button.onClick.AddListener(Start2);
+        button.onClick.AddListener(StartRound);
         retrybutton.onClick.AddListener(retryon);
     }
-    void Start2()
+    void StartRound()
     {
         Destroy(Knopf);
         runningCoroutine=StartCoroutine(looping());
@@ -37,17 +37,17 @@ runningCoroutine = StartCoroutine(looping());
     }
     void Update()
     {
-        time1 += Time.deltaTime;
+        elapsed += Time.deltaTime;
     }
     IEnumerator looping()
     {
-        timeless = 1f;
+        spawnDelay = 1f;
         while (character.activeSelf)
         {
-            if (time1 >= 15 && timeless >= 0.1f)
+            if (elapsed >= 15 && spawnDelay >= 0.1f)
             {
-                timeless -= 0.1f;
-                time1 = 0;
+                spawnDelay -= 0.1f;
+                elapsed = 0;
             }
             float randomX = Random.Range(-8f, 8f);
             float randomZ = Random.Range(3.5f, 11.2f);
@@ -60,8 +60,8 @@ runningCoroutine = StartCoroutine(looping());
             clone1.transform.position = new Vector3(randomX, 0.547f, randomZ);
             clone.transform.position = new Vector3(randomX, 10, randomZ);
 
-            yield return new WaitForSeconds(timeless);
-            Debug.Log(timeless);
+            yield return new WaitForSeconds(spawnDelay);
+            Debug.Log(spawnDelay);
         }
 
     }
