@@ -16,9 +16,9 @@ public class text : MonoBehaviour
     void Start()
     {
         button.onClick.AddListener(Startcounter);
-        retrybutton.onClick.AddListener(retryacitvated);
+        retrybutton.onClick.AddListener(RetryActivated);
     }
-    void retryacitvated()
+    void RetryActivated()
     {
         character.SetActive(true);
         character.transform.position = new Vector3(0f, 1.06f, 4.9f);
